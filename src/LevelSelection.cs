@@ -42,8 +42,7 @@ public class LevelSelection : MonoBehaviour
 	float h = Screen.height ;
 	public virtual void Awake ()				// Awake is called when the script instance is being loaded.
 	{
-		// PlayerPrefs keys are case-sensitive; the unlock check below reads "LEVEL", not this key.
-		Level = PlayerPrefs.GetInt ("Level", 1);// Get the last level played from Player Prefs.
+		Level = PlayerPrefs.GetInt ("LEVEL", 1);// Get the last level played from Player Prefs.
 		x = 0.015f ;
 		y = 0.03f ;
 	}

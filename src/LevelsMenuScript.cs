@@ -147,11 +147,9 @@ public class LevelsMenuScript : MonoBehaviour
 		return (int)(Mathf.Min (Screen.width, Screen.height) / Ratio);
 	}
 	
-	public virtual int GetHeight (int value)										// Height and Width Based on the Display
+	public virtual int GetHeight (float value)										// Height and Width Based on the Display
 	{
-		// Integer division truncates to a whole percent. For example, GetHeight(120) gives 16%,
-		// which is 172 on a 1080-tall screen instead of 180.
-		int percent = (value * 100) / 720;
+		float percent = (value * 100) / 720;
 		return (int)(((Screen.height * percent) / 100));
 	}
 	

@@ -21,4 +21,14 @@ public class LevelMapTests
 		Assert.Equal (new[] { 1 }, Scene.Levels (drawn, map.levelTexture, map.levelLockedTexture));
 		Assert.Contains (2, Scene.Levels (drawn, map.levelLockedTexture, map.levelTexture));
 	}
+
+	[Fact]
+	public void LayoutKeepsItsProportionsOnA1080TallScreen ()
+	{
+		Screen.height = 1080;
+		LevelsMenuScript map = Scene.LevelMap ();
+		Rect level1 = Scene.OnGUI (map.OnGUI).Find (d => d.style == map.levelTexture).rect;
+		Assert.Equal (180, level1.y);
+		Assert.Equal (181, level1.height);
+	}
 }
