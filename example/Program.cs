@@ -102,10 +102,10 @@ public static class Scene
 		return new List<GUI.Drawn> (GUI.drawn);
 	}
 
-	// Draws once to find the first item that fits, then clicks its centre.
-	public static List<GUI.Drawn> Click (Action onGUI, Func<GUI.Drawn, bool> item)
+	// Draws once to find the items that fit, then clicks the centre of the nth, counted from 0.
+	public static List<GUI.Drawn> Click (Action onGUI, Func<GUI.Drawn, bool> item, int nth = 0)
 	{
-		Rect rect = OnGUI (onGUI).First (item).rect;
+		Rect rect = OnGUI (onGUI).Where (item).ElementAt (nth).rect;
 		return OnGUI (onGUI, new Vector2 (rect.x + rect.width / 2, rect.y + rect.height / 2));
 	}
 

@@ -1,25 +1,70 @@
 using UnityEngine;
 using Xunit;
 
-// The engine's state is static, so the tests run one at a time.
-[assembly: CollectionBehavior (DisableTestParallelization = true)]
-
-public class LevelMapTests
+public class LevelMapTests : FreshStart
 {
-	public LevelMapTests ()
-	{
-		Screen.width = 1200;
-		Screen.height = 720;
-		PlayerPrefs.DeleteAll ();
-	}
-
 	[Fact]
 	public void FreshStartOpensLevelOneAndLocksLevelTwo ()
 	{
 		LevelsMenuScript map = Scene.LevelMap ();
 		var drawn = Scene.OnGUI (map.OnGUI);
+		Assert.Equal (1, PlayerPrefs.GetInt ("LEVEL"));
 		Assert.Equal (new[] { 1 }, Scene.Levels (drawn, map.levelTexture, map.levelLockedTexture));
 		Assert.Contains (2, Scene.Levels (drawn, map.levelLockedTexture, map.levelTexture));
+	}
+
+	[Fact]
+	public void SavedProgressOpensLevelsUpToIt ()
+	{
+		PlayerPrefs.SetInt ("LEVEL", 3);
+		LevelsMenuScript map = Scene.LevelMap ();
+		Assert.Equal (new[] { 1, 2, 3 }, Scene.Levels (Scene.OnGUI (map.OnGUI), map.levelTexture, map.levelLockedTexture));
+	}
+
+	[Fact]
+	public void ClickOnOpenLevelSavesItAndLoadsItsScene_OnLockedLevelDoesNothing ()
+	{
+		PlayerPrefs.SetInt ("LEVEL", 2);
+		LevelsMenuScript map = Scene.LevelMap ();
+		Scene.Click (map.OnGUI, d => d.style == map.levelLockedTexture);
+		Assert.Null (Application.levelAsked);
+		Scene.Click (map.OnGUI, d => d.style == map.levelTexture, 1);
+		Assert.Equal (2, PlayerPrefs.GetInt ("CURRENT_LEVEL"));
+		Assert.Equal ("level2", Application.levelAsked);
+	}
+
+	[Fact]
+	public void OpenLevelsShowTheStarsOfTheirScoreBand ()
+	{
+		PlayerPrefs.SetInt ("LEVEL", 7);
+		int[] scores = { 40, 39, 25, 24, 10, 9 };
+		for (int i = 0; i < scores.Length; i++)
+			PlayerPrefs.SetInt ("SCORE_LEVEL" + (i + 1), scores[i]);
+		LevelsMenuScript map = Scene.LevelMap ();
+		Assert.Equal (new[] { "Stars3", "Stars2", "Stars2", "Stars1", "Stars1", "Stars0", "Stars0" }, Scene.Stars (Scene.OnGUI (map.OnGUI)));
+	}
+
+	[Fact]
+	public void EscapeAndBackButtonGoToMainMenu ()
+	{
+		LevelsMenuScript map = Scene.LevelMap ();
+		Input.keysDown.Add (KeyCode.Escape);
+		map.Update ();
+		Assert.Equal ("MainMenu", Application.levelAsked);
+		map = Scene.LevelMap ();
+		Scene.Click (map.OnGUI, d => d.style == map.backButtonStyle);
+		Assert.Equal ("MainMenu", Application.levelAsked);
+	}
+
+	[Fact]
+	public void MusicPlaysOnlyWhenItIsOn ()
+	{
+		Assert.False (Scene.LevelMap ().GetComponent<AudioSource> ().isPlaying);
+		PlayerPrefs.SetInt ("MUSIC", 1);
+		LevelsMenuScript map = Scene.LevelMap ();
+		AudioSource music = map.GetComponent<AudioSource> ();
+		Assert.True (music.isPlaying);
+		Assert.Same (map.bgMusic, music.clip);
 	}
 
 	[Fact]
