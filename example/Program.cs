@@ -175,6 +175,7 @@ public static class Program
 		LevelSelection selection = Scene.LevelSelection ();
 		Scene.Click (selection.OnGUI, d => d.style == selection.appearbtn);
 		Print ("label shown", Scene.OnGUI (selection.OnGUI).FirstOrDefault (d => d.style == selection.BGUI)?.text);
+		Print ("CURRENT_LEVEL", PlayerPrefs.GetInt ("CURRENT_LEVEL"));
 		Print ("scene asked for", Application.levelAsked);
 		Console.WriteLine ("-- click on a locked level");
 		selection = Scene.LevelSelection ();

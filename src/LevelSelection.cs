@@ -137,6 +137,10 @@ public class LevelSelection : MonoBehaviour
 		if (!locked) {
 			if (GUI.Button (Level1, "", appearbtn)) {
 				butn = true;
+				// CURRENT_LEVEL is saved before loading, so completion saves the score and
+				// unlock against this level.
+				PlayerPrefs.SetInt ("CURRENT_LEVEL", level);
+				PlayerPrefs.Save ();
 				// The scene name is "Level" plus the number, for example "Level3".
 				Application.LoadLevel ("Level" + level);
 			}

@@ -19,6 +19,7 @@ public class LevelSelectionTests : FreshStart
 		LevelSelection selection = Scene.LevelSelection ();
 		Scene.Click (selection.OnGUI, d => d.style == selection.appearbtn, 1);
 		Assert.Equal ("Level2", Application.levelAsked);
+		Assert.Equal (2, PlayerPrefs.GetInt ("CURRENT_LEVEL"));
 		Assert.Contains (Scene.OnGUI (selection.OnGUI), d => d.text == "Loading...");
 	}
 
