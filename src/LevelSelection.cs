@@ -78,7 +78,6 @@ public class LevelSelection : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		bool ism = true;
 			BGUI.fontSize = 32;
 			BGUI.normal.textColor = Color.white ;
 
@@ -90,7 +89,7 @@ public class LevelSelection : MonoBehaviour
 				
 				// butn is set once a level button is clicked, so this label shows until the scene
 				// changes.
-				if (butn == ism)
+				if (butn)
 					GUI.Label (LbtnPos, "Loading...", BGUI);
 				if (GUI.Button (BbtnPos, "", Bbtn))				// Back Button
 					Application.LoadLevel ("MainMenu");

@@ -48,8 +48,7 @@ public class Level_Changer : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		bool man = true ;
-		 if(collisionD == man)
+		 if(collisionD)
         {
        		Time.timeScale = 0;
 			Rotater.showGUI = false ;
