@@ -120,7 +120,7 @@ public class LevelSelection : MonoBehaviour
 	
 	public virtual void createLevelItem (int level, float x, float y)
 	{
-		bool locked = true ;
+		bool locked;
 		Rect levelPos = new Rect (x * w, y  * h,  0.17f * w, 0.2f * h);
 		int width = (int)levelPos.width ;
 		int height = (int)levelPos.height ;
@@ -148,9 +148,8 @@ public class LevelSelection : MonoBehaviour
 			MainGUI.alignment = TextAnchor.MiddleCenter;
 			GUI.Label (new Rect (0.42f * Level1.width, 0.55f * Level1.height, 0.20f * Level1.width, 0.2f * Level1.height), "" + level, MainGUI);
 		} else {
-			if (locked)
-				if (GUI.Button (Level1, "", appear1btn)) {
-				}
+			if (GUI.Button (Level1, "", appear1btn)) {
+			}
 		}
 		GUI.EndGroup ();
 	}

@@ -34,13 +34,11 @@ public class Level_Changer : MonoBehaviour
 	public virtual void Update ()
 	{
 		busPos = gameObject.transform.position;
-		Vector3 leftTop = new Vector3 ();
-		Vector3 rightBottom = new Vector3 ();
 
 		// The target box is 1 unit on each side, centred on the sign. Only x and z are tested, so
 		// height is ignored. Once set, the flag stays true.
-		leftTop = new Vector3 (parkPos.x + 0.5f, parkPos.y + 0.5f, parkPos.z + 0.5f);
-		rightBottom = new Vector3 (parkPos.x - 0.5f, parkPos.y - 0.5f, parkPos.z - 0.5f);
+		Vector3 leftTop = new Vector3 (parkPos.x + 0.5f, parkPos.y + 0.5f, parkPos.z + 0.5f);
+		Vector3 rightBottom = new Vector3 (parkPos.x - 0.5f, parkPos.y - 0.5f, parkPos.z - 0.5f);
 		
 		if (busPos.x < leftTop.x && busPos.x > rightBottom.x && busPos.z < leftTop.z && busPos.z > rightBottom.z)
 			collisionD = true;

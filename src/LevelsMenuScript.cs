@@ -82,7 +82,6 @@ public class LevelsMenuScript : MonoBehaviour
 		int score = PlayerPrefs.GetInt("SCORE_LEVEL" + level);
 		
 		bool locked;
-		locked = true;
 		
 		// A level is open once the stored LEVEL reaches its number; Start guarantees at least 1.
 		if (PlayerPrefs.GetInt ("LEVEL") < level) {
@@ -113,7 +112,6 @@ public class LevelsMenuScript : MonoBehaviour
 			else
 				GUI.DrawTexture(new Rect(x + GetWidth(30), y + GetHeight (20), GetWidth(60), GetHeight(55)), LevelNumberTexture[level-1]);
 		} else {
-			if(locked)
 			if (GUI.Button (temp, "", levelLockedTexture)) {//locked level
 				
 				}
