@@ -132,9 +132,9 @@ public class LevelSelection : MonoBehaviour
 			locked = true;
 		GUI.BeginGroup (levelPos);
 		// Width and height both use the group width, so the button is square.
-		Rect Level1 = new Rect (0.01f * width, 0.02f * height, 0.5f * width, 0.5f * width);
+		Rect buttonPos = new Rect (0.01f * width, 0.02f * height, 0.5f * width, 0.5f * width);
 		if (!locked) {
-			if (GUI.Button (Level1, "", appearbtn)) {
+			if (GUI.Button (buttonPos, "", appearbtn)) {
 				butn = true;
 				// CURRENT_LEVEL is saved before loading, so completion saves the score and
 				// unlock against this level.
@@ -146,9 +146,9 @@ public class LevelSelection : MonoBehaviour
 			
 			MainGUI.fontSize = GetFontSize (20);
 			MainGUI.alignment = TextAnchor.MiddleCenter;
-			GUI.Label (new Rect (0.42f * Level1.width, 0.55f * Level1.height, 0.20f * Level1.width, 0.2f * Level1.height), "" + level, MainGUI);
+			GUI.Label (new Rect (0.42f * buttonPos.width, 0.55f * buttonPos.height, 0.20f * buttonPos.width, 0.2f * buttonPos.height), "" + level, MainGUI);
 		} else {
-			if (GUI.Button (Level1, "", appear1btn)) {
+			if (GUI.Button (buttonPos, "", appear1btn)) {
 			}
 		}
 		GUI.EndGroup ();

@@ -91,11 +91,11 @@ public class LevelsMenuScript : MonoBehaviour
 		}
 		
 		// The w and h parameters hide the screen-size fields, so here they are the button size.
-		Rect temp = new Rect (x, y, w, h);
+		Rect buttonPos = new Rect (x, y, w, h);
 		
 		if(!locked)
 		{
-			if (GUI.Button (temp, "", levelTexture)) {
+			if (GUI.Button (buttonPos, "", levelTexture)) {
 					StartCoroutine(Load());
 					// CURRENT_LEVEL is saved before loading, so completion saves the score and
 					// unlock against this level.
@@ -112,7 +112,7 @@ public class LevelsMenuScript : MonoBehaviour
 			else
 				GUI.DrawTexture(new Rect(x + GetWidth(30), y + GetHeight (20), GetWidth(60), GetHeight(55)), LevelNumberTexture[level-1]);
 		} else {
-			if (GUI.Button (temp, "", levelLockedTexture)) {//locked level
+			if (GUI.Button (buttonPos, "", levelLockedTexture)) {//locked level
 				
 				}
 		}
